@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// An unset eSlideState is Closed (0); reordering members changes any stored or cast values.
+/// </summary>
+public enum eSlideState { Closed, Closing, Opening, Open }
+public enum eSlideDirection { Up, Down, Right, Left }
