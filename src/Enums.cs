@@ -5,3 +5,5 @@ using UnityEngine;
 /// </summary>
 public enum eSlideState { Closed, Closing, Opening, Open }
 public enum eSlideDirection { Up, Down, Right, Left }
+public enum MaterialType { basic, destructable, reactive, reactive_destructable }
+public enum AI_ActionTypes { }
