@@ -2,7 +2,7 @@
 using UnityEngine;
 using static MaterialType;
 
-// The engine's and a weapon's part: a scene, then hits at it.
+// A scene, then hits at it.
 var hud = new GameObject("HUD").AddComponent<GUIText>();
 MaterialGeneric Add(string name, MaterialType type, string tag = "Untagged")
 {

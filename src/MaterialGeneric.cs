@@ -110,8 +110,8 @@ public class MaterialGeneric : MonoBehaviour
             else
             {
                 // Any object without the MainFrame tag removes its parent, which takes this object
-                // and its siblings with it.
-                Destroy(transform.parent.gameObject);
+                // and its siblings with it; with no parent, itself.
+                Destroy(transform.parent ? transform.parent.gameObject : gameObject);
             }
         }
 

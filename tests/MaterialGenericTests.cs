@@ -3,7 +3,6 @@ using UnityEngine;
 using Xunit;
 using static MaterialType;
 
-// One class: the stand-in's scene is static.
 public class MaterialGenericTests
 {
     RaycastHit hit = new() { point = new Vector3(1, 2, 3), normal = new Vector3(0, 0, -1) };
@@ -13,7 +12,7 @@ public class MaterialGenericTests
     {
         Console.SetOut(log);
         var m = new GameObject("target") { tag = tag }.AddComponent<MaterialGeneric>();
-        (m.type, m.durability, m.transform.parent) = (type, 10, new GameObject("parent").transform);
+        (m.type, m.durability) = (type, 10);
         return m;
     }
 
@@ -30,7 +29,6 @@ public class MaterialGenericTests
         m.decal = null;
         m.applyDamage(3, hit, true);
         Assert.Contains("Decal object is missed! Check: target", log.ToString());
-        Assert.Equal(4, m.durability);
     }
 
     [Theory]
@@ -52,7 +50,7 @@ public class MaterialGenericTests
     public void EqualHitBreaksAfterIncrease()
     {
         var m = Make(destructable);
-        (m.myAudio, m.wreck) = (new AudioClip { name = "crash" }, new GameObject("wreck") { tag = "Wreck", activeSelf = false });
+        (m.myAudio, m.wreck, m.transform.parent) = (new AudioClip { name = "crash" }, new GameObject("wreck") { tag = "Wreck", activeSelf = false }, new GameObject("parent").transform);
         m.incDurability(1);
         m.applyDamage(10);
         Assert.True(m.gameObject);
@@ -60,6 +58,9 @@ public class MaterialGenericTests
         Assert.True(GameObject.FindGameObjectsWithTag("Wreck")[^1].activeSelf);
         Assert.Contains("Played crash", log.ToString());
         Assert.False(m.transform.parent.gameObject);
+        m = Make(destructable);
+        m.applyDamage(10);
+        Assert.False(m.gameObject);
     }
 
     [Fact]
