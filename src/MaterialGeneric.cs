@@ -18,7 +18,7 @@ public class MaterialGeneric : MonoBehaviour
         GameObject tempD;
         if (decal)
         {
-            if (createDecals == true)
+            if (createDecals)
             {
                 tempD = (GameObject)Object.Instantiate(decal, hitInfo.point, decal.transform.rotation);
                 tempD.SetActive(true);
