@@ -15,18 +15,18 @@ public class MaterialGeneric : MonoBehaviour
 
     public virtual void applyDamage(float amount, RaycastHit hitInfo, bool createDecals)
     {
-        GameObject tempD;
+        GameObject tempDecal;
         if (decal)
         {
             if (createDecals)
             {
-                tempD = (GameObject)Object.Instantiate(decal, hitInfo.point, decal.transform.rotation);
-                tempD.SetActive(true);
-                tempD.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
+                tempDecal = (GameObject)Object.Instantiate(decal, hitInfo.point, decal.transform.rotation);
+                tempDecal.SetActive(true);
+                tempDecal.transform.rotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
                 // Translate works in local space after the rotation, so this lifts the mark 0.01
                 // units off the surface along the hit normal.
-                tempD.transform.Translate(new Vector3(0, 0, 0.01f));
-                tempD.transform.parent = gameObject.transform;
+                tempDecal.transform.Translate(new Vector3(0, 0, 0.01f));
+                tempDecal.transform.parent = gameObject.transform;
             }
         } else
         {
