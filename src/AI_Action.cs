@@ -14,7 +14,4 @@ public class AI_Action
 	public AnimationClip animationClip;
 	public bool loopAnimation;
 	public float customValue;
-	public AI_Action()
-	{
-	}
 }

@@ -121,8 +121,4 @@ public class MaterialGeneric : MonoBehaviour
 		durability += amount;
 	}
 
-    public virtual void Main()
-    {
-    }
-
 }
